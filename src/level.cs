@@ -1,0 +1,28 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+
+public class level : MonoBehaviour {
+
+	private int levell;
+	public  GameObject[] levels  = new GameObject[0];
+	void Start () {
+		
+		// With progress p, the first p + 1 level buttons unlock; p = 9 is capped so only 9 unlock.
+		levell = PlayerPrefs.GetInt("level") + 11;
+		if (levell == 20) {
+			levell = 19;
+		}
+		
+		for (int i = 0; i < levell - 10 ; ++i) {  
+			levels [i].transform.GetChild (1).gameObject.SetActive (false);
+			levels[i].GetComponent<Button>().interactable = true; 
+		}
+		
+		// Every button past the unlocked ones shows its lock child and cannot be pressed.
+		for (int i = levell - 10; i < levels.Length ; ++i) {  
+			levels [i].transform.GetChild (1).gameObject.SetActive (true);
+			levels[i].GetComponent<Button>().interactable = false; 
+		}
+	}
+}
