@@ -24,7 +24,6 @@ public class apoilers : MonoBehaviour
             GameObject p = GameObject.Instantiate(spoilers[index], spoiler_point.position, rotation);
             // Parenting here lets change_spo find the current spoiler as child 0.
             p.transform.parent = spoiler_parent.transform;
-            index++;
         }
         
     }

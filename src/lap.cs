@@ -24,6 +24,7 @@ public class lap : MonoBehaviour {
 	public bool done;
 
 	void Start(){
+		Time.timeScale = (float)1;
 		volume = AudioListener.volume;
 
 

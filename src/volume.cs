@@ -30,6 +30,13 @@ public class volume : MonoBehaviour {
 	
 	}
 
+	public void change_sfx (){
+		PlayerPrefs.SetFloat ("sound_sfx", sfx.GetComponent<Slider> ().value);
+		for (int i = 0; i < sources.Length; i++) {
+			sources[i].volume = sfx.GetComponent<Slider> ().value;
+		}
+	}
+
 	public void mute(){
 		// Toggle on means muted, stored as 0; a missing key reads 0, so first runs start muted.
 		if (master.GetComponent<Toggle> ().isOn == false) {
