@@ -38,14 +38,16 @@ public static class player {
 		string line;
 		while ((line = Console.ReadLine()) != null) {
 			try {
-				run(line.Split(' ', StringSplitOptions.RemoveEmptyEntries));
+				run(line);
 			} catch (Exception e) {
 				Console.WriteLine((e.InnerException ?? e).Message);
 			}
 		}
 	}
 
-	static void run (string[] w) {
+	// One typed command.
+	public static void run (string line) {
+		string[] w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		if (w.Length == 0) {
 			return;
 		}
@@ -69,7 +71,7 @@ public static class player {
 			if (g.GetComponent<Toggle>() != null) {
 				g.GetComponent<Toggle>().isOn = w[2] == "on";
 			} else {
-				g.GetComponent<Slider>().value = float.Parse(w[2]);
+				g.GetComponent<Slider>().value = float.Parse(w[2], CultureInfo.InvariantCulture);
 			}
 			break;
 		case "key":
