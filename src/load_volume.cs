@@ -58,9 +58,12 @@ public class load_volume : MonoBehaviour {
 		}else{
 			
 			// A saved volume under 0.1 counts as off; switching on restores the value read at
-			// start.
+			// start, or full volume if music was already off then.
 			if(PlayerPrefs.GetFloat("sound_music") < 0.1f){
 				music.GetComponent<Image>().sprite = (m_on)as Sprite;
+				if(music_volume < 0.1f){
+					music_volume = 1;
+				}
 
 				source.GetComponent<AudioSource>().volume = music_volume;
 				PlayerPrefs.SetFloat("sound_music", music_volume);

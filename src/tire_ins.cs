@@ -48,6 +48,10 @@ public class tire_ins : MonoBehaviour {
 
 	void desttire (){
 		Transform child;
+		// With no tire left (K removed it), there is nothing to remove.
+		if (transform.childCount < 2) {
+			return;
+		}
 		child = transform.GetChild (1);
 		// Destroy waits until frame end; detaching keeps the new tire at child 1.
 		child.parent = null;

@@ -151,6 +151,9 @@ public class garage : scene_test {
 		Assert.Equal("m_off", music.sprite.name);
 		load(0);
 		Assert.Equal("m_off", find("music_icon").GetComponent<Image>().sprite.name);
+		// Off since the scene started, music comes back at full volume.
+		run("click sound change_music");
+		Assert.Equal(1f, PlayerPrefs.GetFloat("sound_music"));
 	}
 
 	[Fact]
