@@ -63,16 +63,16 @@ public class gear_coun_cutter : MonoBehaviour {
 		
 		// cut == 1 turns the limiter on, with max engine RPM 5000; otherwise the cap is 7500.
 		if (cut == 1) {
-			parent.transform.GetChild(0).GetComponent <RCC_CarControllerV3> ().maxEngineRPM = (float)5000;
+			parent.transform.GetChild(0).GetComponent <RCC_CarControllerV3> ().maxEngineRPM = 5000;
 			cutter.GetComponent<Toggle> ().isOn = true;
 		} else {
-			parent.transform.GetChild(0).GetComponent <RCC_CarControllerV3> ().maxEngineRPM = (float)7500;
+			parent.transform.GetChild(0).GetComponent <RCC_CarControllerV3> ().maxEngineRPM = 7500;
 			cutter.GetComponent<Toggle> ().isOn = false;
 		}
 		
 		
 		// The slider is set before totalGears, so gear_count reads the loaded value back.
-		slider.GetComponent<Slider> ().value = (float)index;
+		slider.GetComponent<Slider> ().value = index;
 		parent.transform.GetChild(0).GetComponent <RCC_CarControllerV3>().totalGears = index;
 	
 	}
@@ -144,9 +144,9 @@ public class gear_coun_cutter : MonoBehaviour {
 		
 		
 		if (cut == 1) {
-			parent.transform.GetChild(0).GetComponent <RCC_CarControllerV3> ().maxEngineRPM = (float)5000;
+			parent.transform.GetChild(0).GetComponent <RCC_CarControllerV3> ().maxEngineRPM = 5000;
 		} else {
-			parent.transform.GetChild(0).GetComponent <RCC_CarControllerV3> ().maxEngineRPM = (float)7500;
+			parent.transform.GetChild(0).GetComponent <RCC_CarControllerV3> ().maxEngineRPM = 7500;
 		}
 		
 		

@@ -24,7 +24,7 @@ public class lap : MonoBehaviour {
 	public bool done;
 
 	void Start(){
-		Time.timeScale = (float)1;
+		Time.timeScale = 1;
 		volume = AudioListener.volume;
 
 
@@ -82,11 +82,11 @@ public class lap : MonoBehaviour {
 
 			
 			// Pausing time and muting sound freeze the game behind the result panel.
-			Time.timeScale = (float)0;
+			Time.timeScale = 0;
 			scoretext2.GetComponent<Text>().text = driftscoretext.GetComponent<Text>().text;
 			scoretext.GetComponent<Text>().text = driftscoretext.GetComponent<Text>().text;
 
-			AudioListener.volume = (float)0;
+			AudioListener.volume = 0;
 			done2 = false;
 			return;
 			
@@ -138,11 +138,11 @@ public class lap : MonoBehaviour {
 				}
 				
 				
-				Time.timeScale = (float)0;
+				Time.timeScale = 0;
 				scoretext2.GetComponent<Text>().text = driftscoretext.GetComponent<Text>().text;
 				scoretext.GetComponent<Text>().text = driftscoretext.GetComponent<Text>().text;
 				
-				AudioListener.volume = (float)0;
+				AudioListener.volume = 0;
 				
 				
 				

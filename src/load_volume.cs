@@ -26,20 +26,20 @@ public class load_volume : MonoBehaviour {
 		
 		// A saved mute value of 0.5 or below means all sound is off, and both icons show off.
 		if (PlayerPrefs.GetFloat("sound_mute") <= 0.5f){
-			music.GetComponent<Image>().sprite = (m_off) as Sprite;
-			sound.GetComponent<Image>().sprite = (s_off)as Sprite; 
+			music.GetComponent<Image>().sprite = m_off;
+			sound.GetComponent<Image>().sprite = s_off; 
 			AudioListener.volume = 0;
 			
 		}else {
 			
 			// Any music volume under 1 shows the music icon as off.
 			if(music_volume < 1.0f){
-				music.GetComponent<Image>().sprite = (m_off)as Sprite;
+				music.GetComponent<Image>().sprite = m_off;
 			}else{
-				music.GetComponent<Image>().sprite = (m_on)as Sprite;
+				music.GetComponent<Image>().sprite = m_on;
 			}
 			
-			sound.GetComponent<Image>().sprite = (s_on)as Sprite;
+			sound.GetComponent<Image>().sprite = s_on;
 			AudioListener.volume = 1;	
 			
 		
@@ -60,7 +60,7 @@ public class load_volume : MonoBehaviour {
 			// A saved volume under 0.1 counts as off; switching on restores the value read at
 			// start, or full volume if music was already off then.
 			if(PlayerPrefs.GetFloat("sound_music") < 0.1f){
-				music.GetComponent<Image>().sprite = (m_on)as Sprite;
+				music.GetComponent<Image>().sprite = m_on;
 				if(music_volume < 0.1f){
 					music_volume = 1;
 				}
@@ -69,7 +69,7 @@ public class load_volume : MonoBehaviour {
 				PlayerPrefs.SetFloat("sound_music", music_volume);
 
 			}else{
-				music.GetComponent<Image>().sprite = (m_off)as Sprite;
+				music.GetComponent<Image>().sprite = m_off;
 
 				
 				source.GetComponent<AudioSource>().volume = 0;
@@ -87,15 +87,15 @@ public class load_volume : MonoBehaviour {
 	/// </summary>
 	public void change_sound(){
 		if (PlayerPrefs.GetFloat("sound_mute") <= 0.5f){
-			sound.GetComponent<Image>().sprite = (s_on)as Sprite;
+			sound.GetComponent<Image>().sprite = s_on;
 			AudioListener.volume =  1;
 			PlayerPrefs.SetFloat("sound_mute", 1);
 			change_music();
 		}else{
 			AudioListener.volume =  0;
 			PlayerPrefs.SetFloat("sound_mute", 0);
-			music.GetComponent<Image>().sprite = (m_off)as Sprite;
-			sound.GetComponent<Image>().sprite = (s_off)as Sprite; 
+			music.GetComponent<Image>().sprite = m_off;
+			sound.GetComponent<Image>().sprite = s_off; 
 		}
 		
 
