@@ -17,7 +17,7 @@ public class apoilers : MonoBehaviour
     void Start()
     {
         // With no saved value, GetInt returns 0, so spoiler 0 shows.
-        gameObject.GetComponent<apoilers>().index = getspoilerindex();
+        index = getspoilerindex();
         if (spoiler)
         {
             Quaternion rotation = gameObject.transform.rotation;

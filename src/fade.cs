@@ -8,10 +8,10 @@ public class fade : MonoBehaviour{
 	public void fading()
 	{
 		// Fades this object's Text to transparent over 3 seconds.
-		StartCoroutine(FadeTextToZeroAlpha(3f, GetComponent<UnityEngine.UI.Text>()));  
+		StartCoroutine(FadeTextToZeroAlpha(3f, GetComponent<Text>()));  
 	}
 
-    public IEnumerator FadeTextToFullAlpha(float t, UnityEngine.UI.Text i)
+    public IEnumerator FadeTextToFullAlpha(float t, Text i)
     {
         i.color = new Color(i.color.r, i.color.g, i.color.b, 0);
         while (i.color.a < 1.0f)
@@ -22,7 +22,7 @@ public class fade : MonoBehaviour{
             yield return null;
         }
     }
-    public IEnumerator FadeTextToZeroAlpha(float t, UnityEngine.UI.Text i)
+    public IEnumerator FadeTextToZeroAlpha(float t, Text i)
     {
         i.color = new Color(i.color.r, i.color.g, i.color.b, 1);
         while (i.color.a > 0.0f)

@@ -25,10 +25,10 @@ public void car_color()
 		
 		// GameObject.Find searches active objects by name only, so each tyre must be active under
 		// these names.
-		GameObject.Find("fr").gameObject.GetComponent<tire_ins>().change_tire();
-		GameObject.Find("fl").gameObject.GetComponent<tire_ins>().change_tire();
-		GameObject.Find("bl").gameObject.GetComponent<tire_ins>().change_tire();
-		GameObject.Find("br").gameObject.GetComponent<tire_ins>().change_tire();
+		GameObject.Find("fr").GetComponent<tire_ins>().change_tire();
+		GameObject.Find("fl").GetComponent<tire_ins>().change_tire();
+		GameObject.Find("bl").GetComponent<tire_ins>().change_tire();
+		GameObject.Find("br").GetComponent<tire_ins>().change_tire();
 	}
 
 	public void change_spo()
@@ -47,10 +47,10 @@ public void car_color()
 
 	public void change_tire_color()
 	{
-		GameObject.Find("fr").gameObject.transform.GetChild(1).GetComponent<tire_color>().change();
-		GameObject.Find("fl").gameObject.transform.GetChild(1).GetComponent<tire_color>().change();
-		GameObject.Find("bl").gameObject.transform.GetChild(1).GetComponent<tire_color>().change();
-		GameObject.Find("br").gameObject.transform.GetChild(1).GetComponent<tire_color>().change();
+		GameObject.Find("fr").transform.GetChild(1).GetComponent<tire_color>().change();
+		GameObject.Find("fl").transform.GetChild(1).GetComponent<tire_color>().change();
+		GameObject.Find("bl").transform.GetChild(1).GetComponent<tire_color>().change();
+		GameObject.Find("br").transform.GetChild(1).GetComponent<tire_color>().change();
 	}
 	public void upgrade()
 	{

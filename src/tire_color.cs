@@ -6,7 +6,7 @@ public class tire_color : MonoBehaviour {
 	public Material color_of_tire;
 	public bool colorable = true;
 	public void change(){
-		if (colorable == true) {
+		if (colorable) {
 			// Changes the shared material asset, so every tire using it recolors.
 			color_of_tire.color = Random.ColorHSV ();
 		}

@@ -191,7 +191,6 @@ namespace UnityEngine
 			Engine.Roots.Add(this);
 		}
 
-		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return active; } }
 		public bool activeInHierarchy
 		{
