@@ -20,8 +20,7 @@ public class apoilers : MonoBehaviour
         index = getspoilerindex();
         if (spoiler)
         {
-            Quaternion rotation = gameObject.transform.rotation;
-            GameObject p = GameObject.Instantiate(spoilers[index], spoiler_point.position, rotation);
+            GameObject p = GameObject.Instantiate(spoilers[index], spoiler_point.position, gameObject.transform.rotation);
             // Parenting here lets change_spo find the current spoiler as child 0.
             p.transform.parent = spoiler_parent.transform;
         }
@@ -46,8 +45,7 @@ public class apoilers : MonoBehaviour
         {
             index++;
         }
-        Quaternion rotation = gameObject.transform.rotation;
-        GameObject p = GameObject.Instantiate(spoilers[index], spoiler_point.position, rotation);
+        GameObject p = GameObject.Instantiate(spoilers[index], spoiler_point.position, gameObject.transform.rotation);
         p.transform.parent = spoiler_parent.transform;
 
         setspoilerindex(index);

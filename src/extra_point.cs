@@ -20,8 +20,7 @@ public class extra_point : MonoBehaviour {
                     easy.GetComponent<fade>().fading();
 					// Deactivating the pickup stops it paying out again on a later entry.
 					gameObject.SetActive(false);
-                    int x = PlayerPrefs.GetInt("coin");
-                    PlayerPrefs.SetInt("coin", x + 10);
+                    PlayerPrefs.SetInt("coin", PlayerPrefs.GetInt("coin") + 10);
 					Debug.Log("easy");
 					break;
 				
@@ -29,8 +28,7 @@ public class extra_point : MonoBehaviour {
 					normal.SetActive(true);
 					normal.GetComponent<fade>().fading();
 					gameObject.SetActive(false);
-					int y = PlayerPrefs.GetInt("coin");
-					PlayerPrefs.SetInt("coin", y + 25);
+					PlayerPrefs.SetInt("coin", PlayerPrefs.GetInt("coin") + 25);
 					Debug.Log("normal");
 					break;
 				
@@ -38,8 +36,7 @@ public class extra_point : MonoBehaviour {
 					hard.SetActive(true);
 					hard.GetComponent<fade>().fading();
 					gameObject.SetActive(false);
-					int z = PlayerPrefs.GetInt("coin");
-					PlayerPrefs.SetInt("coin", z + 50);
+					PlayerPrefs.SetInt("coin", PlayerPrefs.GetInt("coin") + 50);
 					Debug.Log("hard");
 					break;
 				

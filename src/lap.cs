@@ -57,8 +57,7 @@ public class lap : MonoBehaviour {
 			scoretext.GetComponent<Text>().text = driftscoretext.GetComponent<Text>().text;
 			// Finishing pays 250 coins and marks the level as done.
 			coin.GetComponent<Text>().text = "+250";
-			int a = PlayerPrefs.GetInt("coin");
-			PlayerPrefs.SetInt("coin", a + 250);
+			PlayerPrefs.SetInt("coin", PlayerPrefs.GetInt("coin") + 250);
 			ok_or_cont.SetActive(true);
 
 			{
@@ -90,7 +89,7 @@ public class lap : MonoBehaviour {
 			done2 = false;
 			return;
 			
-		}if( lap_count >= 1 || lap_count > 0  || timemode ){
+		}if( lap_count >= 1 || timemode ){
 			
 			if (done3) {
 				
@@ -107,8 +106,7 @@ public class lap : MonoBehaviour {
 					
 					scoretext.GetComponent<Text>().text = driftscoretext.GetComponent<Text>().text;
 					coin.GetComponent<Text>().text = "+250";
-					int a = PlayerPrefs.GetInt("coin");
-					PlayerPrefs.SetInt("coin", a + 250);
+					PlayerPrefs.SetInt("coin", PlayerPrefs.GetInt("coin") + 250);
 					ok_or_cont.SetActive(true);
 
 					{

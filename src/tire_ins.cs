@@ -39,9 +39,7 @@ public class tire_ins : MonoBehaviour {
 		} else {
 			index = 0;
 		}
-		Quaternion rot = gameObject.transform.rotation;
-
-		tire = Instantiate (tires.GetComponent<tires> ().tire[index], transform.position, rot);
+		tire = Instantiate (tires.GetComponent<tires> ().tire[index], transform.position, transform.rotation);
 		tire.transform.parent = gameObject.transform;
 		rotatetire ();
 	}
