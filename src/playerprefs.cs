@@ -14,8 +14,8 @@ public class playerprefs : MonoBehaviour {
     int index;
     int cut;
     int x;
-    int indexx;
-    int index1;
+    int gears;
+    int steer_angle;
 	// Use this for initialization
 	void Start () {
         // GetInt returns 0 for a missing key, so the defaults are written only once. FirstGame is
@@ -52,74 +52,74 @@ public class playerprefs : MonoBehaviour {
         // Instantiated objects get the "(Clone)" suffix, so the names must match it exactly.
         if (parent.transform.GetChild(0).name == "1-m3(Clone)")
         {
-            index1 = PlayerPrefs.GetInt("1-m3-steer-angle");
+            steer_angle = PlayerPrefs.GetInt("1-m3-steer-angle");
         }
         else if (parent.transform.GetChild(0).name == "3-m3(Clone)")
         {
-            index1 = PlayerPrefs.GetInt("3-m3-steer-angle");
+            steer_angle = PlayerPrefs.GetInt("3-m3-steer-angle");
         }
         else if (parent.transform.GetChild(0).name == "5-m4(Clone)")
         {
-            index1 = PlayerPrefs.GetInt("5-m4-steer-angle");
+            steer_angle = PlayerPrefs.GetInt("5-m4-steer-angle");
         }
         else if (parent.transform.GetChild(0).name == "6-m5(Clone)")
         {
-            index1 = PlayerPrefs.GetInt("6-m5-steer-angle");
+            steer_angle = PlayerPrefs.GetInt("6-m5-steer-angle");
         }
         else if (parent.transform.GetChild(0).name == "7-m5(Clone)")
         {
-            index1 = PlayerPrefs.GetInt("7-m5-steer-angle");
+            steer_angle = PlayerPrefs.GetInt("7-m5-steer-angle");
         }
         else if (parent.transform.GetChild(0).name == "16-z4(Clone)")
         {
-            index1 = PlayerPrefs.GetInt("16-z4-steer-angle");
+            steer_angle = PlayerPrefs.GetInt("16-z4-steer-angle");
         }
         else if (parent.transform.GetChild(0).name == "2-m3(Clone)")
         {
-            index1 = PlayerPrefs.GetInt("2-m3-steer-angle");
+            steer_angle = PlayerPrefs.GetInt("2-m3-steer-angle");
         }
         // Zero means no angle was saved, so 35 is used.
-        if (index1 == 0)
+        if (steer_angle == 0)
         {
-            index1 = 35;
+            steer_angle = 35;
         }
-        parent.transform.GetChild(0).GetComponent<RCC_CarControllerV3>().highspeedsteerAngle = index1;
+        parent.transform.GetChild(0).GetComponent<RCC_CarControllerV3>().highspeedsteerAngle = steer_angle;
     }
     void for_gear_and_cutter()
     {
         if (parent.transform.GetChild(0).gameObject.name == "1-m3(Clone)")
         {
-            indexx = PlayerPrefs.GetInt("1-m3-gear");
+            gears = PlayerPrefs.GetInt("1-m3-gear");
             cut = PlayerPrefs.GetInt("1-m3-cut");
         }
         else if (parent.transform.GetChild(0).gameObject.name == "2-m3(Clone)")
         {
-            indexx = PlayerPrefs.GetInt("2-m3-gear");
+            gears = PlayerPrefs.GetInt("2-m3-gear");
             cut = PlayerPrefs.GetInt("2-m3-cut");
         }
         else if (parent.transform.GetChild(0).gameObject.name == "3-m3(Clone)")
         {
-            indexx = PlayerPrefs.GetInt("3-m3-gear");
+            gears = PlayerPrefs.GetInt("3-m3-gear");
             cut = PlayerPrefs.GetInt("3-m3-cut");
         }
         else if (parent.transform.GetChild(0).gameObject.name == "5-m4(Clone)")
         {
-            indexx = PlayerPrefs.GetInt("5-m4-gear");
+            gears = PlayerPrefs.GetInt("5-m4-gear");
             cut = PlayerPrefs.GetInt("5-m4-cut");
         }
         else if (parent.transform.GetChild(0).gameObject.name == "6-m5(Clone)")
         {
-            indexx = PlayerPrefs.GetInt("6-m5-gear");
+            gears = PlayerPrefs.GetInt("6-m5-gear");
             cut = PlayerPrefs.GetInt("6-m5-cut");
         }
         else if (parent.transform.GetChild(0).gameObject.name == "7-m5(Clone)")
         {
-            indexx = PlayerPrefs.GetInt("7-m5-gear");
+            gears = PlayerPrefs.GetInt("7-m5-gear");
             cut = PlayerPrefs.GetInt("7-m5-cut");
         }
         else if (parent.transform.GetChild(0).gameObject.name == "16-z4(Clone)")
         {
-            indexx = PlayerPrefs.GetInt("16-z4-gear");
+            gears = PlayerPrefs.GetInt("16-z4-gear");
             cut = PlayerPrefs.GetInt("16-z4-cut");
         }
         // cut 1 selects the 5000 RPM limit. Any other value, including an unset 0, gives 7500.
@@ -133,12 +133,12 @@ public class playerprefs : MonoBehaviour {
         }
 
             // An unset gear count reads as 0 and falls back to 5 gears.
-            if (indexx == 0)
+            if (gears == 0)
         {
-            indexx = 5;
+            gears = 5;
         }
 
-        parent.transform.GetChild(0).GetComponent<RCC_CarControllerV3>().totalGears = indexx;
+        parent.transform.GetChild(0).GetComponent<RCC_CarControllerV3>().totalGears = gears;
     }
     void for_wheel_type()
     {
